@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using ASK.Notes;
+using View = ASK.Notes.View;
 using MindTouch.Dream;
 using System.IO;
 using ASK.Notes2DekiwikiConverter.Properties;
@@ -123,7 +124,7 @@ namespace ASK.Notes2DekiwikiConverter {
                             // The page must exist and have an id before the HTML is rendered,
                             // because file attachments are uploaded under that page id while
                             // GetHtml runs.
-                            DreamMessage lCreateResponse = lContentPlug.With("edittime", DateTime.Now.ToString("yyyyMMddhhmmss")).Post(DreamMessage.Ok(MimeType.TEXT, new XDoc("h1").Value("Page creation")));
+                            DreamMessage lCreateResponse = lContentPlug.With("edittime", DateTime.Now.ToString("yyyyMMddHHmmss")).Post(DreamMessage.Ok(MimeType.TEXT, new XDoc("h1").Value("Page creation")));
                             lPage.PageId = lCreateResponse.AsDocument()["/edit/page/@id"].Contents;
                         }
                     }
@@ -140,7 +141,7 @@ namespace ASK.Notes2DekiwikiConverter {
                     } else {
                         lInfo.Message = "Sending page content...";
                         theConverterBackgroundWorker.ReportProgress(0, lInfo);
-                        DreamMessage lPostContentResponse = lContentPlug.With("edittime", DateTime.Now.ToString("yyyyMMddhhmmss")).Post(DreamMessage.Ok(MimeType.TEXT, content));
+                        DreamMessage lPostContentResponse = lContentPlug.With("edittime", DateTime.Now.ToString("yyyyMMddHHmmss")).Post(DreamMessage.Ok(MimeType.TEXT, content));
                     }
                     
                     string[] tags = GetTags(theTagsTextBox.Text, aNote);
