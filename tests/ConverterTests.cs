@@ -46,8 +46,7 @@ namespace ASK.Notes2DekiwikiConverter.Tests {
             Find<CheckBox>("theSimulationCheckBox").Checked = aSimulation;
             Find<TextBox>("theFormatTextBox").Text = "KB {Subject}";
             Find<TextBox>("theTagsTextBox").Text = aTags;
-            Button lButton = Find<Button>("theStartConversionButton");
-            lButton.PerformClick();
+            Find<Button>("theStartConversionButton").PerformClick();
             return WaitForEnd();
         }
 
@@ -135,6 +134,7 @@ namespace ASK.Notes2DekiwikiConverter.Tests {
 
         [Fact]
         public void ASecondClickCancelsTheRun() {
+            // Simulation, as the box starts, takes a second a note, so the run is still going.
             Find<TextBox>("theFormatTextBox").Text = "KB {Subject}";
             Find<Button>("theStartConversionButton").PerformClick();
             Find<Button>("theStartConversionButton").PerformClick();

@@ -46,8 +46,9 @@ namespace ASK.Notes {
                 XmlElement lLink = lHtml.OwnerDocument.CreateElement("a");
                 EventArgs lArgs;
                 if (lReference.Name == "attachment") {
-                    lLink.InnerText = lReference.GetAttribute("name");
-                    lArgs = new FileReferenceCallbackEventArgs(lLink.InnerText, GetFile(lLink.InnerText), aParameter);
+                    string lName = lReference.GetAttribute("name");
+                    lLink.InnerText = lName;
+                    lArgs = new FileReferenceCallbackEventArgs(lName, GetFile(lName), aParameter);
                 } else {
                     lLink.InnerXml = lReference.InnerXml;
                     lArgs = new NoteReferenceCallbackEventArgs(theNote.Database.GetNote(lReference.GetAttribute("ref")), aParameter);
