@@ -280,7 +280,8 @@ namespace ASK.Notes2DekiwikiConverter {
         }
 
         /// <summary>
-        /// Runs on both normal end and cancellation; it restores the controls disabled at start.
+        /// Runs on both normal end and cancellation; it restores the controls disabled at start and
+        /// shows what ended the run when the worker threw, cancellation included.
         /// </summary>
         private void theConverterBackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
             theSourceGroupBox.Enabled = true;
@@ -288,6 +289,9 @@ namespace ASK.Notes2DekiwikiConverter {
             theSimulationCheckBox.Enabled = true;
             theProgressBar.Style = ProgressBarStyle.Blocks;
             theStartConversionButton.Text = "Start Conversion";
+            if (e.Error != null) {
+                MessageBox.Show("The conversion stopped : " + e.Error.Message);
+            }
         }
 
         protected override void Dispose(bool disposing) {

@@ -52,10 +52,10 @@ namespace ASK.Notes2DekiwikiConverter.Tests {
 
         private int WaitForEnd() {
             int lBoxes = 0;
-            DateTime lEnd = DateTime.Now.AddSeconds(60);
-            while (Find<Button>("theStartConversionButton").Text != "Start Conversion" && DateTime.Now < lEnd) {
-                Application.DoEvents();
-                Thread.Sleep(10);
+            // A timer closes the boxes, since a box shown on this thread runs its own message loop.
+            System.Windows.Forms.Timer lCloser = new System.Windows.Forms.Timer();
+            lCloser.Interval = 10;
+            lCloser.Tick += delegate {
                 Form lBox = null;
                 foreach (Form lOpen in Application.OpenForms) {
                     if (lOpen != theForm) lBox = lOpen;
@@ -64,7 +64,14 @@ namespace ASK.Notes2DekiwikiConverter.Tests {
                     lBox.Invoke(new MethodInvoker(lBox.Close));
                     lBoxes++;
                 }
+            };
+            lCloser.Start();
+            DateTime lEnd = DateTime.Now.AddSeconds(60);
+            while (Find<Button>("theStartConversionButton").Text != "Start Conversion" && DateTime.Now < lEnd) {
+                Application.DoEvents();
+                Thread.Sleep(10);
             }
+            lCloser.Dispose();
             return lBoxes;
         }
 
@@ -138,7 +145,8 @@ namespace ASK.Notes2DekiwikiConverter.Tests {
             Find<TextBox>("theFormatTextBox").Text = "KB {Subject}";
             Find<Button>("theStartConversionButton").PerformClick();
             Find<Button>("theStartConversionButton").PerformClick();
-            WaitForEnd();
+            // The box tells the user that the run was stopped.
+            Assert.Equal(1, WaitForEnd());
             Assert.NotEqual("KB Release notes", Find<Label>("thePageNameLabel").Text);
             Assert.True(Find<GroupBox>("theSourceGroupBox").Enabled && Find<CheckBox>("theSimulationCheckBox").Enabled);
         }
