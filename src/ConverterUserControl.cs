@@ -141,7 +141,7 @@ namespace ASK.Notes2DekiwikiConverter {
                     } else {
                         lInfo.Message = "Sending page content...";
                         theConverterBackgroundWorker.ReportProgress(0, lInfo);
-                        DreamMessage lPostContentResponse = lContentPlug.With("edittime", DateTime.Now.ToString("yyyyMMddHHmmss")).Post(DreamMessage.Ok(MimeType.TEXT, content));
+                        lContentPlug.With("edittime", DateTime.Now.ToString("yyyyMMddHHmmss")).Post(DreamMessage.Ok(MimeType.TEXT, content));
                     }
                     
                     string[] tags = GetTags(theTagsTextBox.Text, aNote);
