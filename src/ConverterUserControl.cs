@@ -16,7 +16,7 @@ namespace ASK.Notes2DekiwikiConverter {
         private Database theDatabase;
         private Plug theDekiHost;
         private ViewName theCurrentView;
-        private Label theNoteCountLabel;
+        private Label theViewsLabel;
         private ProgressBar theProgressBar;
         private GroupBox groupBox1;
         private Label theCurrentActionLabel;
@@ -302,7 +302,7 @@ namespace ASK.Notes2DekiwikiConverter {
         }
 
         private void InitializeComponent() {
-            this.theNoteCountLabel = new Label();
+            this.theViewsLabel = new Label();
             this.theProgressBar = new ProgressBar();
             this.groupBox1 = new GroupBox();
             this.thePageCountLabel = new Label();
@@ -326,14 +326,14 @@ namespace ASK.Notes2DekiwikiConverter {
             this.theSourceGroupBox.SuspendLayout();
             this.SuspendLayout();
             // 
-            // theNoteCountLabel
+            // theViewsLabel
             // 
-            this.theNoteCountLabel.AutoSize = true;
-            this.theNoteCountLabel.Location = new Point(13, 22);
-            this.theNoteCountLabel.Name = "theNoteCountLabel";
-            this.theNoteCountLabel.Size = new Size(41, 13);
-            this.theNoteCountLabel.TabIndex = 2;
-            this.theNoteCountLabel.Text = "Views :";
+            this.theViewsLabel.AutoSize = true;
+            this.theViewsLabel.Location = new Point(13, 22);
+            this.theViewsLabel.Name = "theViewsLabel";
+            this.theViewsLabel.Size = new Size(41, 13);
+            this.theViewsLabel.TabIndex = 2;
+            this.theViewsLabel.Text = "Views :";
             // 
             // theProgressBar
             // 
@@ -485,7 +485,7 @@ namespace ASK.Notes2DekiwikiConverter {
             this.theSourceGroupBox.Controls.Add(this.label5);
             this.theSourceGroupBox.Controls.Add(this.theViewsComboBox);
             this.theSourceGroupBox.Controls.Add(this.theFormatTextBox);
-            this.theSourceGroupBox.Controls.Add(this.theNoteCountLabel);
+            this.theSourceGroupBox.Controls.Add(this.theViewsLabel);
             this.theSourceGroupBox.Controls.Add(this.label1);
             this.theSourceGroupBox.Controls.Add(this.theItemName);
             this.theSourceGroupBox.Location = new Point(6, 3);
