@@ -61,7 +61,7 @@ namespace ASK.Notes2DekiwikiConverter.Tests {
                     if (lOpen != theForm) lBox = lOpen;
                 }
                 if (lBox != null) {
-                    lBox.Invoke(new MethodInvoker(lBox.Close));
+                    lBox.Close();
                     lBoxes++;
                 }
             };
